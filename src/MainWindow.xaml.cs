@@ -1,4 +1,5 @@
 using Microsoft.Toolkit.Uwp.Notifications;
+using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
