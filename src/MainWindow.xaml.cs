@@ -28,7 +28,7 @@ public partial class MainWindow : Window
 		{
 			// Cutting at Delim recovers the folder name. Each file shows without its path or last
 			// extension, and names containing "Aktbil" are reworded by Dek.
-			var texts = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\senaste\Bunker #2\" + name[..name.LastIndexOf(MainVM.Delim)]).Select(x => { var pos = x.LastIndexOf('.'); var fileName = x[(x.LastIndexOf('\\') + 1) .. (pos > 0 ? pos : x.Length)]; return fileName.Contains("Aktbil", CurrentCultureIgnoreCase) ? Dek(in fileName) : fileName; });
+			var texts = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\senaste\Bunker #2\" + name[..name.LastIndexOf(MainVM.Delim)]).Select(x => { var pos = x.LastIndexOf('.'); var fileName = x[(x.LastIndexOf('\\') + 1) .. (pos > x.LastIndexOf('\\') ? pos : x.Length)]; return fileName.Contains("Aktbil", CurrentCultureIgnoreCase) ? Dek(in fileName) : fileName; });
 
 			string msg; MessageBoxImage chosen;
 
