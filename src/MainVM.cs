@@ -16,8 +16,8 @@ internal class MainVM : INotifyPropertyChanged
     readonly List<string> names;
 
     /// <summary>
-    /// Separates a folder name from its file count; DoIt cuts at the last occurrence, so a folder
-    /// name that itself contains this text still resolves.
+    /// Separates a folder name from its file count; ShowFileNames cuts at the last occurrence, so a
+    /// folder name that itself contains this text still resolves.
     /// </summary>
     public const string Delim = " × ";
 

@@ -22,7 +22,7 @@ public partial class MainWindow : Window
 		textBox.Focus();
 	}
 
-	static void DoIt(in string name)
+	static void ShowFileNames(in string name)
 	{
 		try
 		{
@@ -71,7 +71,7 @@ public partial class MainWindow : Window
 	private void ListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
 	{
 		if ((sender as System.Windows.Controls.ListBox) is { } listbox)
-		if (listbox.SelectedItem as string is { } name) DoIt(in name);
+		if (listbox.SelectedItem as string is { } name) ShowFileNames(in name);
 	}
 
 	private void ListBox_PreviewKeyDown(object sender, KeyEventArgs e)
@@ -79,7 +79,7 @@ public partial class MainWindow : Window
 		// Enter or Space on a selected entry acts like a double click.
 		if (e.Key is Key.Enter or Key.Space)
 		if ((sender as System.Windows.Controls.ListBox) is { } listbox)
-		if (listbox.SelectedItem as string is { } name) DoIt(in name);
+		if (listbox.SelectedItem as string is { } name) ShowFileNames(in name);
 	}
 
 	internal static string Dek(in string s)
