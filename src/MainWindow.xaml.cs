@@ -37,7 +37,7 @@ public partial class MainWindow : Window
 
 			// Returns on Cancel, and also when the folder has no files, so the placeholder text is
 			// never copied.
-			if (MessageBox.Show(msg ?? "", "Kopiera till urklipp «Ctrl+C»", MessageBoxButton.OKCancel, chosen) != MessageBoxResult.OK || chosen == MessageBoxImage.Information) return;
+			if (MessageBox.Show(msg, "Kopiera till urklipp «Ctrl+C»", MessageBoxButton.OKCancel, chosen) != MessageBoxResult.OK || chosen == MessageBoxImage.Information) return;
 
 			Clipboard.SetText(msg);
 
@@ -70,16 +70,16 @@ public partial class MainWindow : Window
 
 	private void ListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
 	{
-		if ((sender as System.Windows.Controls.ListBox) is { } listbox)
-		if (listbox.SelectedItem as string is { } name) ShowFileNames(in name);
+		if (sender is System.Windows.Controls.ListBox listbox)
+		if (listbox.SelectedItem is string name) ShowFileNames(in name);
 	}
 
 	private void ListBox_PreviewKeyDown(object sender, KeyEventArgs e)
 	{
 		// Enter or Space on a selected entry acts like a double click.
 		if (e.Key is Key.Enter or Key.Space)
-		if ((sender as System.Windows.Controls.ListBox) is { } listbox)
-		if (listbox.SelectedItem as string is { } name) ShowFileNames(in name);
+		if (sender is System.Windows.Controls.ListBox listbox)
+		if (listbox.SelectedItem is string name) ShowFileNames(in name);
 	}
 
 	internal static string Dek(in string s)
