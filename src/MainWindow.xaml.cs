@@ -30,14 +30,14 @@ public partial class MainWindow : Window
 			// extension, and names containing "Aktbil" are reworded by Dek.
 			var texts = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\senaste\Bunker #2\" + name[..name.LastIndexOf(MainVM.Delim)]).Select(x => { var pos = x.LastIndexOf('.'); var fileName = x[(x.LastIndexOf('\\') + 1) .. (pos > x.LastIndexOf('\\') ? pos : x.Length)]; return fileName.Contains("Aktbil", CurrentCultureIgnoreCase) ? Dek(in fileName) : fileName; });
 
-			string msg; MessageBoxImage chosen;
+			string msg; MessageBoxImage icon;
 
-			if (!texts.Any()) { msg = "/* Dokument saknas... */"; chosen = MessageBoxImage.Information; }
-			else { msg = string.Join("\n\n", texts); chosen = MessageBoxImage.Question; }
+			if (!texts.Any()) { msg = "/* Dokument saknas... */"; icon = MessageBoxImage.Information; }
+			else { msg = string.Join("\n\n", texts); icon = MessageBoxImage.Question; }
 
 			// Returns on Cancel, and also when the folder has no files, so the placeholder text is
 			// never copied.
-			if (MessageBox.Show(msg, "Kopiera till urklipp «Ctrl+C»", MessageBoxButton.OKCancel, chosen) != MessageBoxResult.OK || chosen == MessageBoxImage.Information) return;
+			if (MessageBox.Show(msg, "Kopiera till urklipp «Ctrl+C»", MessageBoxButton.OKCancel, icon) != MessageBoxResult.OK || icon == MessageBoxImage.Information) return;
 
 			Clipboard.SetText(msg);
 
